@@ -36,10 +36,10 @@ namespace Dalvafen.Ui.ToolboxControlsInstaller
     // installed, package needs to have a valid load key (it can be requested at 
     // http://msdn.microsoft.com/vstudio/extend/). This attributes tells the shell that this 
     // package has a load key embedded in its resources.
-    [System.Runtime.InteropServices.Guid("4047259f-ec66-486d-bfb5-cf529666bc1d")]
+    [Guid("4047259f-ec66-486d-bfb5-cf529666bc1d")]
     [ProvideLoadKey("standard", "1.0", "Dalvafen UI", "Contoso Tools", 150)]
-    [DefaultRegistryRootAttribute(@"Software\Microsoft\VisualStudio\8.0")]
-    public class PackageToolbox : Microsoft.VisualStudio.Shell.Package
+    [DefaultRegistryRoot(@"Software\Microsoft\VisualStudio\8.0")]
+    public class PackageToolbox : Package
     {
         public PackageToolbox()
         {
